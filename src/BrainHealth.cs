@@ -50,6 +50,7 @@ public class BrainHealth : MonoBehaviour
                 _monitor.secondsToBlip = (_minMonitorRate - _maxMonitorRate) * ((float)_currentHealth / maxHealth) + _maxMonitorRate;
             }
             healthText.text = _currentHealth.ToString();
+            barFill = (float)_currentHealth / maxHealth;
         }
     }
 
@@ -79,7 +80,7 @@ public class BrainHealth : MonoBehaviour
     }
 
     /// <summary>
-    /// barFill is fixed at 0.8, so the bar does not follow current health.
+    /// The bar's full part follows current health over maxHealth.
     /// </summary>
     void OnGUI()
     {

@@ -72,9 +72,7 @@ namespace UnityEngine
 
         internal Component Copy()
         {
-            Component copy = (Component)MemberwiseClone();
-            copy.started = false;
-            return copy;
+            return (Component)MemberwiseClone();
         }
     }
 

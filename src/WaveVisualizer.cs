@@ -54,6 +54,7 @@ public class WaveVisualizer : MonoBehaviour
         if (_currentWave.Frequency != _targetWaveFreq)
         {
             _startWaveFreq = _currentWaveFreq;
+            _startWaveAmp = _currentWaveAmp;
             _targetWaveFreq = _currentWave.Frequency;
             _timeToTarget = 0;
         }

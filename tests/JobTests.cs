@@ -157,6 +157,10 @@ public class JobTests : Session
         Run("wait 0.6");
         Assert.Equal(2, material.floats["_Amplitude"]);
         Assert.Equal(new Color(0, 1, 0), material.colors["_WaveColor"]);
+
+        // A frequency change midway keeps the amplitude shown.
+        Run("key Q", "wait 0.5", "key W");
+        Assert.InRange(material.floats["_Amplitude"], 2.04f, 2.06f);
     }
 
     [Fact]

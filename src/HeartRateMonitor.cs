@@ -24,7 +24,7 @@ public class HeartRateMonitor : MonoBehaviour
         {
             _audioSource.PlayOneShot(_audioSource.clip);
             _timer = 0;
-            GameObject newBlip = (GameObject)Instantiate(blip);
+            GameObject newBlip = Instantiate(blip);
             // Passing false keeps the prefab's local position relative to the monitor.
             newBlip.transform.SetParent(transform, false);
         }

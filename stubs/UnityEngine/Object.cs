@@ -28,16 +28,16 @@ namespace UnityEngine
         }
 
         // Copies a prefab with its components and their field values into the scene.
-        public static Object Instantiate(Object original)
+        public static T Instantiate<T>(T original) where T : Object
         {
-            GameObject prefab = (GameObject)original;
+            GameObject prefab = original as GameObject;
             GameObject copy = new GameObject(prefab.name + "(Clone)");
             copy.transform.position = prefab.transform.position;
             foreach (Component component in prefab.components)
             {
                 copy.Add(component.Copy());
             }
-            return copy;
+            return copy as T;
         }
 
         public static T[] FindObjectsOfType<T>() where T : Component

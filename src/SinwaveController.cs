@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class SinwaveController : MonoBehaviour {
 
-    Material SineGenerationMatrial;
+    Material SineGenerationMaterial;
     
     float CurrentTime;
     float InitialTime;
@@ -12,11 +12,11 @@ public class SinwaveController : MonoBehaviour {
     void Start()
     {
         // Reading .material gives this renderer its own material instance.
-        SineGenerationMatrial = gameObject.GetComponent<Renderer>().material;
+        SineGenerationMaterial = gameObject.GetComponent<Renderer>().material;
         InitialTime = Time.time;
         CurrentTime = 0;
         // Sets "GlobalTime", while Update writes "iGlobalTime"; they are different properties.
-        SineGenerationMatrial.SetFloat("GlobalTime", 0f);
+        SineGenerationMaterial.SetFloat("GlobalTime", 0f);
     }
 
     // Update is called once per frame
@@ -25,7 +25,7 @@ public class SinwaveController : MonoBehaviour {
       // Scaled game time, counted from game start rather than from InitialTime.
       CurrentTime = Time.time * 100f;
 
-      SineGenerationMatrial.SetFloat("iGlobalTime", CurrentTime);
+      SineGenerationMaterial.SetFloat("iGlobalTime", CurrentTime);
 
       // Writes the same value to the same instance again.
       gameObject.GetComponent<Renderer>().material.SetFloat("iGlobalTime", CurrentTime);
